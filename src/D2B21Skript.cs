@@ -1,0 +1,29 @@
+using UnityEngine;
+
+public partial class D2B21Skript : MonoBehaviour
+{
+    // Start is called before the first frame update
+    void Start()
+    {
+        
+    }
+    /// <summary>
+    /// Records the choice that leads to the ending where PlayerChoose is false, and shows the next
+    /// text.
+    /// </summary>
+    public void OnClick()
+    {
+        ThisText.gameObject.SetActive(false);
+        NextText.gameObject.SetActive(true);
+        ThisButton.gameObject.SetActive(false);
+        ThisButton2.gameObject.SetActive(false);
+        NextButton2 .gameObject.SetActive(true);
+        Death.PlayerChoose = false;
+    }
+    // Update is called once per frame
+    void Update()
+    {
+        // Keeps play frozen every frame while this dialogue object is active.
+        Time.timeScale = 0f;
+    }
+}

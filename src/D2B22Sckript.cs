@@ -1,0 +1,27 @@
+using UnityEngine;
+
+public partial class D2B22Sckript : MonoBehaviour
+{
+    // Start is called before the first frame update
+    void Start()
+    {
+        
+    }
+    /// <summary>
+    /// Records the choice that leads to the ending where PlayerChoose is true, and shows the next
+    /// text.
+    /// </summary>
+    public void OnClick()
+    {
+        ThisText.gameObject.SetActive(false);
+        NextText.gameObject.SetActive(true);
+        ThisButton.gameObject.SetActive(false);
+        ThisButton2.gameObject.SetActive(false);
+        NextButton2 .gameObject.SetActive(true);
+        Death.PlayerChoose = true;
+    }
+    // Update is called once per frame
+    void Update()
+    {
+    }
+}

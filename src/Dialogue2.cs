@@ -1,0 +1,26 @@
+using UnityEngine;
+using UnityEngine.SceneManagement;
+
+public partial class Dialogue2 : MonoBehaviour
+{
+    // Start is called before the first frame update
+    void Start()
+    {
+        
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        
+            // Opens this scene's dialogue once when the player passes x 155.
+            if (IsGoing == false && Player.position.x > 155)
+            {
+                Cursor.visible = true;
+                Text.gameObject.SetActive(true);
+                Okno.gameObject.SetActive(true);
+                Button.gameObject.SetActive(true);
+                IsGoing = true;
+           }
+    }
+}

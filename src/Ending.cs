@@ -1,0 +1,28 @@
+using UnityEngine;
+
+public partial class Ending : MonoBehaviour
+{
+    // Start is called before the first frame update
+    void Start()
+    {
+        // Shows the image and audio for the ending picked by the earlier dialogue choice; exactly
+        // one branch runs.
+        if (Death.PlayerChoose)
+        {
+            Image.gameObject.SetActive(true);
+            AudioClip.gameObject.SetActive(true);
+        }
+        if (Death.PlayerChoose == false)
+        {
+            Image2.gameObject.SetActive(true);
+            AudioClip2.gameObject.SetActive(true);
+        }
+        
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        
+    }
+}

@@ -1,0 +1,21 @@
+using UnityEngine;
+
+public partial class Stone : MonoBehaviour
+{
+    // Start is called before the first frame update
+    void Start()
+    {
+        // After the intro has been seen, this swaps in the alternate stone.
+        if (StartGame.Restarted == true)
+        {
+            Stone1.SetActive(false);
+            Stone2.SetActive(true);
+        }
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        
+    }
+}

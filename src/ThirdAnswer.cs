@@ -1,0 +1,22 @@
+using UnityEngine;
+
+public partial class ThirdAnswer : MonoBehaviour
+{
+    // Start is called before the first frame update
+    void Start()
+    {
+        
+    }
+    public void OnClick()
+    {
+        ThisText.gameObject.SetActive(false);
+        NextText.gameObject.SetActive(true);
+        ThisButton.gameObject.SetActive(false);
+        NextButton.gameObject.SetActive(true);
+    }
+    // Update is called once per frame
+    void Update()
+    {
+        Time.timeScale = 0f;
+    }
+}
