@@ -1,7 +1,11 @@
 using UnityEngine;
+using UnityEngine.UI;
 
 public partial class AutorsClick : MonoBehaviour
 {
+    public Image Image;
+    public Button Button;
+    public Text Text;
     void Start()
     {
         

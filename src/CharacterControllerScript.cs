@@ -2,6 +2,13 @@ using UnityEngine;
 
 public partial class CharacterControllerScript : MonoBehaviour
 {
+    public float maxSpeed;
+    public float groundRadius;
+    private bool isFacingRight;
+    private bool isGrounded;
+    private Animator anim;
+    public Transform groundCheck;
+    public LayerMask whatIsGround;
     /// <summary>
     /// Sets the run speed, the starting facing and the half width of the ground check strip.
     /// </summary>

@@ -1,7 +1,11 @@
 using UnityEngine;
+using UnityEngine.UI;
 
 public partial class CloseOptionsInGame : MonoBehaviour
 {
+    public Image Image;
+    public Button Button;
+    public Slider Slider;
     /// <summary>
     /// The cursor is shown while the options panel is open.
     /// </summary>

@@ -1,7 +1,13 @@
 using UnityEngine;
+using UnityEngine.UI;
 
 public partial class D2B1Script : MonoBehaviour
 {
+    public Text ThisText;
+    public Text NextText;
+    public Button ThisButton;
+    public Button NextButton;
+    public Button NextButton2;
     // Start is called before the first frame update
     void Start()
     {

@@ -1,7 +1,13 @@
 using UnityEngine;
+using UnityEngine.UI;
 
 public partial class D2B21Skript : MonoBehaviour
 {
+    public Text ThisText;
+    public Text NextText;
+    public Button ThisButton;
+    public Button ThisButton2;
+    public Button NextButton2;
     // Start is called before the first frame update
     void Start()
     {

@@ -1,8 +1,17 @@
 using UnityEngine;
+using UnityEngine.UI;
 using UnityEngine.SceneManagement;
 
 public partial class Death : MonoBehaviour
 {
+    public static bool PlayerChoose;
+    public float groundRadius;
+    public Transform groundCheck;
+    public LayerMask whatIsPike;
+    public Button ExitButton;
+    public Button ReButton;
+    public Image DeathImage;
+    public Text Text;
     /// <summary>
     /// Sets the default half width of the spike check strip; the Inspector value can override it.
     /// </summary>

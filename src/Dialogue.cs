@@ -1,8 +1,19 @@
 using UnityEngine;
+using UnityEngine.UI;
 using UnityEngine.SceneManagement;
 
 public partial class Dialogue : MonoBehaviour
 {
+    private bool IsGoing;
+    private bool IsGoing2;
+    private bool IsGoing3;
+    public Transform Player;
+    public Text Text;
+    public Text Text2;
+    public Image Okno;
+    public Image Okno2;
+    public Button Button;
+    public Button Button2;
     // Start is called before the first frame update
     void Start()
     {

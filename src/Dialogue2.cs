@@ -1,8 +1,14 @@
 using UnityEngine;
+using UnityEngine.UI;
 using UnityEngine.SceneManagement;
 
 public partial class Dialogue2 : MonoBehaviour
 {
+    private bool IsGoing;
+    public Transform Player;
+    public Text Text;
+    public Image Okno;
+    public Button Button;
     // Start is called before the first frame update
     void Start()
     {

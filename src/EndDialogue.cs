@@ -1,7 +1,11 @@
 using UnityEngine;
+using UnityEngine.UI;
 
 public partial class EndDialogue : MonoBehaviour
 {
+    public Text ThisText;
+    public Image Window;
+    public Button ThisButton;
     // Start is called before the first frame update
     void Start()
     {

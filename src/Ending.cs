@@ -1,7 +1,12 @@
 using UnityEngine;
+using UnityEngine.UI;
 
 public partial class Ending : MonoBehaviour
 {
+    public Image Image;
+    public Image Image2;
+    public AudioSource AudioClip;
+    public AudioSource AudioClip2;
     // Start is called before the first frame update
     void Start()
     {

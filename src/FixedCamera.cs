@@ -2,6 +2,15 @@ using UnityEngine;
 
 public partial class FixedCamera : MonoBehaviour
 {
+    public float offsetX;
+    public float offsetZ;
+    public float maximumDistance;
+    public float playerVelocity;
+    public float positionY;
+    private float movementX;
+    private float movementZ;
+    public GameObject player;
+    public GameObject followedCamera;
     /// <summary>
     /// Sets the camera follow defaults; Update later overwrites the X and Z offsets.
     /// </summary>

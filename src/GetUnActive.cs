@@ -1,7 +1,12 @@
 using UnityEngine;
+using UnityEngine.UI;
 
 public partial class GetUnActive : MonoBehaviour
 {
+    public Image Image;
+    public Button Button;
+    public Text Text;
+    public Slider Slider;
     // Start is called before the first frame update
     void Start()
     {

@@ -1,7 +1,12 @@
 using UnityEngine;
+using UnityEngine.UI;
 
 public partial class GoToSecond : MonoBehaviour
 {
+    public Text First;
+    public Text Second;
+    public Button This;
+    public Button SecondButton;
     // Start is called before the first frame update
     void Start()
     {

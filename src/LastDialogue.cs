@@ -1,8 +1,10 @@
 using UnityEngine;
+using UnityEngine.UI;
 using UnityEngine.SceneManagement;
 
 public partial class LastDialogue : MonoBehaviour
 {
+    public Text[] Texts;
 
     // Start is called before the first frame update
     void Start()

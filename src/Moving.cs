@@ -1,7 +1,10 @@
 using UnityEngine;
+using UnityEngine.UI;
 
 public partial class Moving : MonoBehaviour
 {
+    public float maxSpeed;
+    public Image Window;
     public Moving()
     {
         maxSpeed = 3f;

@@ -2,6 +2,9 @@ using UnityEngine;
 
 public partial class PlatformMoving : MonoBehaviour
 {
+    public float coof;
+    public float maxSpeed;
+    public Rigidbody2D Body;
     /// <summary>
     /// Sets the default vertical speed and direction multiplier.
     /// </summary>

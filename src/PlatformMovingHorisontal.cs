@@ -2,6 +2,14 @@ using UnityEngine;
 
 public partial class PlatformMovingHorisontal : MonoBehaviour
 {
+    public float coof;
+    public float maxSpeed;
+    public float Distance;
+    public float groundRadius;
+    private float pos;
+    public Transform groundCheck;
+    public LayerMask whatIsGround;
+    public Rigidbody2D Player;
     public PlatformMovingHorisontal()
     {
         coof = 1f;

@@ -1,8 +1,14 @@
+using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
 
 public partial class RandomGeneration : MonoBehaviour
 {    
+    private int x;
+    private int y;
+    public List<GameObject> Platforms;
+    public List<GameObject> BackGrounds;
+    public Transform groundCheck;
     // Start is called before the first frame update
     void Start()
     {

@@ -1,7 +1,12 @@
 using UnityEngine;
+using UnityEngine.UI;
 
 public partial class SecondAnswer : MonoBehaviour
 {
+    public Text Second;
+    public Text Third;
+    public Button This;
+    public Button ThirdButton;
     // Start is called before the first frame update
     void Start()
     {

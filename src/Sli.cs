@@ -3,6 +3,7 @@ using UnityEngine.UI;
 
 public partial class Sli : MonoBehaviour
 {
+    public Slider slider;
     // Start is called before the first frame update
     void Start()
     {

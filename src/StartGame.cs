@@ -3,6 +3,14 @@ using UnityEngine.UI;
 
 public partial class StartGame : MonoBehaviour
 {
+    public static bool Restarted;
+    public Image Fon;
+    public Image Okno;
+    public Text Text;
+    public Color fadeOutColor;
+    private bool fadeOut;
+    private float alphaColor;
+    public GameObject Player;
 
     // Start is called before the first frame update
     void Start()

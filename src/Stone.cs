@@ -2,6 +2,8 @@ using UnityEngine;
 
 public partial class Stone : MonoBehaviour
 {
+    public GameObject Stone1;
+    public GameObject Stone2;
     // Start is called before the first frame update
     void Start()
     {

@@ -1,7 +1,12 @@
 using UnityEngine;
+using UnityEngine.UI;
 
 public partial class ThirdAnswer : MonoBehaviour
 {
+    public Text ThisText;
+    public Text NextText;
+    public Button ThisButton;
+    public Button NextButton;
     // Start is called before the first frame update
     void Start()
     {

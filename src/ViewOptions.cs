@@ -1,7 +1,11 @@
 using UnityEngine;
+using UnityEngine.UI;
 
 public partial class ViewOptions : MonoBehaviour
 {
+    public Image Image;
+    public Button Button;
+    public Slider Slider;
     // Start is called before the first frame update
     void Start()
     {

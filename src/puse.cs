@@ -1,8 +1,16 @@
 using UnityEngine;
+using UnityEngine.UI;
 using UnityEngine.SceneManagement;
 
 public partial class puse : MonoBehaviour
 {
+    private float timer;
+    private bool ispuse;
+    private bool guipuse;
+    public Image Fon;
+    public Image Image;
+    public Button Button;
+    public Slider Slider;
     
     void Update()
     {
