@@ -70,7 +70,7 @@ public class GameTests
         Run("click Options");
         Assert.True(Shown("Volume") && Shown("Panel"));
         Assert.Contains("volume 0.3", Run("slide 0.3"));
-        Run("click Close", "click Start", "wait 300", "key Escape", "gui Настройки", "wait 1");
+        Run("click Close", "click Start", "wait 300", "key Escape", "gui Настройки");
         Assert.True(Shown("OptionsPanel") && Shown("CloseOptions"));
         Assert.Equal(0.3f, Find("Volume").GetComponent<UnityEngine.UI.Slider>().value);
         Assert.Contains("time 0", Run("slide 0.6"));

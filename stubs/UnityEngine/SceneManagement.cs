@@ -34,7 +34,7 @@ namespace UnityEngine.SceneManagement
                 pending = -1;
                 builders[active]();
             }
-            Call("Start", script => !script.started && (script.started = true));
+            Start();
             if (Time.timeScale > 0)
             {
                 Call("FixedUpdate");
@@ -45,11 +45,15 @@ namespace UnityEngine.SceneManagement
             Call("Update");
             GUI.drawn.Clear();
             Call("OnGUI");
+            Start();
             Input.horizontal = 0;
             Input.pressed.Clear();
             Input.released.Clear();
             GUI.clicked = null;
         }
+
+        /// <summary>Starts the scripts shown since the last pass, as the engine does before their first update.</summary>
+        static void Start() => Call("Start", script => !script.started && (script.started = true));
 
         /// <summary>Calls a lifecycle method by name on the started scripts of active objects.</summary>
         static void Call(string method, Func<MonoBehaviour, bool> which = null)
