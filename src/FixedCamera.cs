@@ -35,8 +35,8 @@ public partial class FixedCamera : MonoBehaviour
         offsetX = 0;
 
         Vector3 temp = followedCamera.transform.position;
-        // Pins the followed camera height at 20 no matter how the player moves.
-        temp.y = 20f;
+        // Pins the followed camera height at positionY no matter how the player moves.
+        temp.y = positionY;
         followedCamera.transform.position = temp;
     }
 }
