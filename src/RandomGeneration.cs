@@ -18,7 +18,7 @@ public partial class RandomGeneration : MonoBehaviour
     /// Places a new platform 10 to 19 units past the last one. The farther the gap, the smaller the
     /// allowed height change, so jumps stay reachable. For example, x = 18 allows only y = -2.
     /// </summary>
-    private void SpawnTitle()
+    private void SpawnPlatform()
     {
         x = Random.Range(10, 20);
         if(x<16)
@@ -63,7 +63,7 @@ public partial class RandomGeneration : MonoBehaviour
         // ahead.
         if ((Platforms.Last().gameObject.transform.position.x-groundCheck.position.x) < 50)
         {
-            SpawnTitle();
+            SpawnPlatform();
         }
         if ((BackGrounds.Last().gameObject.transform.position.x - groundCheck.position.x) < 100)
         {
