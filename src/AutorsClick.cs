@@ -1,7 +1,7 @@
 using UnityEngine;
 using UnityEngine.UI;
 
-public partial class AutorsClick : MonoBehaviour
+public class AutorsClick : MonoBehaviour
 {
     public Image Image;
     public Button Button;

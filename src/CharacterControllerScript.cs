@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public partial class CharacterControllerScript : MonoBehaviour
+public class CharacterControllerScript : MonoBehaviour
 {
     public float maxSpeed;
     public float groundRadius;

@@ -1,7 +1,7 @@
 using UnityEngine;
 using UnityEngine.UI;
 
-public partial class CloseOptionsInGame : MonoBehaviour
+public class CloseOptionsInGame : MonoBehaviour
 {
     public Image Image;
     public Button Button;

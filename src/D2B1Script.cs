@@ -1,7 +1,7 @@
 using UnityEngine;
 using UnityEngine.UI;
 
-public partial class D2B1Script : MonoBehaviour
+public class D2B1Script : MonoBehaviour
 {
     public Text ThisText;
     public Text NextText;

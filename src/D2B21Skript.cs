@@ -1,7 +1,7 @@
 using UnityEngine;
 using UnityEngine.UI;
 
-public partial class D2B21Skript : MonoBehaviour
+public class D2B21Skript : MonoBehaviour
 {
     public Text ThisText;
     public Text NextText;

@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.SceneManagement;
 
-public partial class Death : MonoBehaviour
+public class Death : MonoBehaviour
 {
     public static bool PlayerChoose;
     public float groundRadius;

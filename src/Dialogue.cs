@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.SceneManagement;
 
-public partial class Dialogue : MonoBehaviour
+public class Dialogue : MonoBehaviour
 {
     private bool IsGoing;
     private bool IsGoing2;

@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.SceneManagement;
 
-public partial class Dialogue2 : MonoBehaviour
+public class Dialogue2 : MonoBehaviour
 {
     private bool IsGoing;
     public Transform Player;

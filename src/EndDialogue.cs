@@ -1,7 +1,7 @@
 using UnityEngine;
 using UnityEngine.UI;
 
-public partial class EndDialogue : MonoBehaviour
+public class EndDialogue : MonoBehaviour
 {
     public Text ThisText;
     public Image Window;

@@ -1,7 +1,7 @@
 using UnityEngine;
 using UnityEngine.UI;
 
-public partial class Ending : MonoBehaviour
+public class Ending : MonoBehaviour
 {
     public Image Image;
     public Image Image2;

@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public partial class FixedCamera : MonoBehaviour
+public class FixedCamera : MonoBehaviour
 {
     public float offsetX;
     public float offsetZ;

@@ -1,7 +1,7 @@
 using UnityEngine;
 using UnityEngine.UI;
 
-public partial class GetUnActive : MonoBehaviour
+public class GetUnActive : MonoBehaviour
 {
     public Image Image;
     public Button Button;

@@ -1,7 +1,7 @@
 using UnityEngine;
 using UnityEngine.UI;
 
-public partial class GoToSecond : MonoBehaviour
+public class GoToSecond : MonoBehaviour
 {
     public Text First;
     public Text Second;

@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.SceneManagement;
 
-public partial class LastDialogue : MonoBehaviour
+public class LastDialogue : MonoBehaviour
 {
     public Text[] Texts;
 

@@ -1,7 +1,7 @@
 using UnityEngine;
 using UnityEngine.UI;
 
-public partial class Moving : MonoBehaviour
+public class Moving : MonoBehaviour
 {
     public float maxSpeed;
     public Image Window;

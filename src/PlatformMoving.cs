@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public partial class PlatformMoving : MonoBehaviour
+public class PlatformMoving : MonoBehaviour
 {
     public float coof;
     public float maxSpeed;

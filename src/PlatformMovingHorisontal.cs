@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public partial class PlatformMovingHorisontal : MonoBehaviour
+public class PlatformMovingHorisontal : MonoBehaviour
 {
     public float coof;
     public float maxSpeed;

@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
 
-public partial class RandomGeneration : MonoBehaviour
+public class RandomGeneration : MonoBehaviour
 {    
     private int x;
     private int y;

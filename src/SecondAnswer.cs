@@ -1,7 +1,7 @@
 using UnityEngine;
 using UnityEngine.UI;
 
-public partial class SecondAnswer : MonoBehaviour
+public class SecondAnswer : MonoBehaviour
 {
     public Text Second;
     public Text Third;

@@ -1,7 +1,7 @@
 using UnityEngine;
 using UnityEngine.UI;
 
-public partial class Sli : MonoBehaviour
+public class Sli : MonoBehaviour
 {
     public Slider slider;
     // Start is called before the first frame update

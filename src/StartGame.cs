@@ -1,7 +1,7 @@
 using UnityEngine;
 using UnityEngine.UI;
 
-public partial class StartGame : MonoBehaviour
+public class StartGame : MonoBehaviour
 {
     public static bool Restarted;
     public Image Fon;

@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public partial class Stone : MonoBehaviour
+public class Stone : MonoBehaviour
 {
     public GameObject Stone1;
     public GameObject Stone2;

@@ -1,7 +1,7 @@
 using UnityEngine;
 using UnityEngine.UI;
 
-public partial class ThirdAnswer : MonoBehaviour
+public class ThirdAnswer : MonoBehaviour
 {
     public Text ThisText;
     public Text NextText;

@@ -1,7 +1,7 @@
 using UnityEngine;
 using UnityEngine.UI;
 
-public partial class ViewOptions : MonoBehaviour
+public class ViewOptions : MonoBehaviour
 {
     public Image Image;
     public Button Button;

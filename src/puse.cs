@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.SceneManagement;
 
-public partial class puse : MonoBehaviour
+public class puse : MonoBehaviour
 {
     private float timer;
     private bool ispuse;
